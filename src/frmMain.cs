@@ -22,6 +22,7 @@ namespace TheSims3FileView {
             // Setting the index raises SelectedIndexChanged, which applies Zoom.
             tscbImageSize.SelectedIndex = 0;
             pbPic.BackColor = ImgBackColor;
+            tvFloderPackage.PathSeparator = Path.DirectorySeparatorChar.ToString();
         }
 
         private void GetFileInfo(string filePath, TreeNode node) {
@@ -281,7 +282,7 @@ namespace TheSims3FileView {
                     fs2.Dispose();
                     // The image is copied out and disposed before tmp.png is deleted, because the
                     // file stays locked while a Bitmap made from it lives.
-                    Image image = new Bitmap(Application.StartupPath + "\\tmp.png");
+                    Image image = new Bitmap(Path.Combine(Application.StartupPath, "tmp.png"));
                     Bitmap bitmap = new Bitmap(image.Width, image.Height, PixelFormat.Format24bppRgb);
                     Graphics g = Graphics.FromImage(bitmap);
                     // Filling with ImgBackColor first makes transparent areas show that colour in
@@ -319,7 +320,7 @@ namespace TheSims3FileView {
                     fs2.Close();
                     fs2.Dispose();
 
-                    Image image = new Bitmap(Application.StartupPath + "\\tmp.png");
+                    Image image = new Bitmap(Path.Combine(Application.StartupPath, "tmp.png"));
                     Bitmap bitmap = new Bitmap(image.Width, image.Height, PixelFormat.Format24bppRgb);
                     Graphics g = Graphics.FromImage(bitmap);
                     g.Clear(ImgBackColor);
@@ -432,7 +433,7 @@ namespace TheSims3FileView {
                         Directory.Delete(FilePath, true);
                         // File.Delete does nothing when tmp.png is absent.
                         File.Delete(Application.StartupPath + "\\tmp.png");    //删除掉预览模式下生成的临时文件
-                        this.tvFloderPackage.Nodes.Remove(tvFloderPackage.SelectedNode);
+                        tvFloderPackage.SelectedNode.Remove();
                         pbPic.Image = Properties.Resources.NoImage;
                         this.RemovePngList();
                     }
@@ -442,7 +443,7 @@ namespace TheSims3FileView {
                         if (MessageBox.Show("是否要删除文件\"" + fileInfo.Name + "\"？", "删除文件提示", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes) {
                             File.Delete(FilePath);
                             File.Delete(Application.StartupPath + "\\tmp.png");    //删除掉预览模式下生成的临时文件
-                            this.tvFloderPackage.Nodes.Remove(tvFloderPackage.SelectedNode);
+                            tvFloderPackage.SelectedNode.Remove();
                             pbPic.Image = Properties.Resources.NoImage;
                             this.RemovePngList();
                         }
