@@ -143,11 +143,11 @@ namespace TheSims3FileView {
                             case ".SIMS3PACK":
                             case ".PACKAGE":
                                 // tmpPath skips the rescan when the same package is selected
-                                // again.
+                                // again while its list is still shown.
                                 if (tmpPath != FilePath) {
                                     FileName = FilePath;
-                                    tmpPath = FilePath;
                                     this.RemovePngList();
+                                    tmpPath = FilePath;
                                     tsslStatus.Text = "正在获取 " + file.Name + " 文件内所包含的PNG图片信息...";
                                     btnSelPath.Enabled = false;
                                     // The tree and Browse button stay disabled until the worker
@@ -168,12 +168,15 @@ namespace TheSims3FileView {
         }
 
         private void bkwPngList_DoWork(object sender, DoWorkEventArgs e) {
+            FileStream fs1 = null;
             try {
+                // A fresh DataSet per scan: a scan that fails leaves it without the PngList table.
+                ds = new DataSet();
                 if (FileName != null && FileName != "" && File.Exists(FileName)) {
                     // msPng keeps a full copy of the file so the completed handler and row clicks
                     // can cut images out of it after the scan.
                     msPng = new MemoryStream();
-                    FileStream fs1 = new FileStream(FileName, FileMode.Open, FileAccess.Read);
+                    fs1 = new FileStream(FileName, FileMode.Open, FileAccess.Read);
                     byte[] big = new byte[fs1.Length];
                     fs1.Read(big, 0, big.Length);
                     msPng.Write(big, 0, big.Length);
@@ -197,38 +200,26 @@ namespace TheSims3FileView {
                     byte data16 = 0x82;  //PNG尾
                     int file_Len = (int)fs1.Length;
                     int number = 0;
-                    bool status1 = true;
                     bool status2 = false;
                     int startPos = 0;
-                    int startPos2 = 0;
                     DataTable dt = new DataTable("PngList");
                     dt.Columns.Add("ImageName", System.Type.GetType("System.String"));
                     dt.Columns.Add("ImageHead", System.Type.GetType("System.String"));
                     dt.Columns.Add("ImageLenght", System.Type.GetType("System.String"));
-                    ds = new DataSet();
                     // The bound keeps big[i + 7] inside the array, so a file shorter than eight
                     // bytes gives no rows. Every header occurrence starts a match, including one
                     // lying inside an earlier image.
                     for (int i = 0; i < file_Len - 7; i++) {
                         if (data1 == big[i] && data2 == big[i + 1] && data3 == big[i + 2] && data4 == big[i + 3] && data5 == big[i + 4] && data6 == big[i + 5] && data7 == big[i + 6] && data8 == big[i + 7]) {
-                            // startPos2 is taken once per scan, at the first header, and is reused
-                            // for every later row.
-                            if (status1) {
-                                status1 = false;
-                                startPos2 = i;
-                            }
                             // Only the first tail at or after this header is recorded. status2
                             // then blocks later tails until it is reset for the next header. A
                             // header with no tail after it adds no row.
                             for (int j = i; j < file_Len - 7; j++) {
                                 if (status2 == false) {
                                     if (data9 == big[j] && data10 == big[j + 1] && data11 == big[j + 2] && data12 == big[j + 3] && data13 == big[j + 4] && data14 == big[j + 5] && data15 == big[j + 6] && data16 == big[j + 7]) {
-                                        // The stored length is the header-to-tail distance plus
-                                        // the offset of the first header in the file, not this
-                                        // header's offset. Example: a first header at 100 with its
-                                        // tail at 1,100 stores 1,100, and the viewer later reads
-                                        // 1,100 bytes starting at 100.
-                                        startPos = j - i + startPos2;
+                                        // The stored length runs from this header through the
+                                        // eight tail bytes.
+                                        startPos = j - i + 8;
                                         status2 = true;
                                         try {
                                             DataRow dr = dt.NewRow();
@@ -247,10 +238,12 @@ namespace TheSims3FileView {
                             status2 = false;
                         }
                     }
-                    fs1.Close();
                     ds.Tables.Add(dt);
                 }
             } catch {
+            } finally {
+                if (fs1 != null)
+                    fs1.Close();
             }
         }
 
@@ -263,8 +256,8 @@ namespace TheSims3FileView {
             this.dgvPngList.Enabled = true;
             // Only the first found image is previewed here. Export stays disabled until a row is
             // clicked.
-            this.dgvPngList.DataSource = ds.Tables["PngList"].DefaultView;
             try {
+                this.dgvPngList.DataSource = ds.Tables["PngList"].DefaultView;
                 if (dgvPngList.RowCount > 0) {
                     FileStream fs = new FileStream(Application.StartupPath + "\\tmp.dat", FileMode.Create, FileAccess.Write);
                     msPng.WriteTo(fs);
@@ -413,6 +406,8 @@ namespace TheSims3FileView {
         }
 
         private void RemovePngList() {
+            // The list is emptied, so the next selected package is scanned again.
+            tmpPath = null;
             if (this.dgvPngList.Rows.Count > 0) {
                 // Removing from the last row down keeps the remaining indices valid.
                 for (int i = dgvPngList.Rows.Count - 1; i >= 0; i--)

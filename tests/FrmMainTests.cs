@@ -112,11 +112,19 @@ namespace TheSims3FileView.Tests {
         [Fact]
         public void SelectingPackageListsItsPngs() {
             SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+            Directory.CreateDirectory(Path.Combine(dir, "sub"));
+            File.WriteAllBytes(Path.Combine(dir, "sub", "b.png"), Png(2, 2, Color.Red));
             Package("a.package", Png(50, 20, Color.Lime), new byte[32], Png(20, 60, Color.Blue));
-            Select(BuildTree().Nodes[0]);
+            TreeNode root = BuildTree();
+            Select(root.Nodes[1]);
             Assert.Equal(2, Field<DataGridView>("dgvPngList").RowCount);
             Assert.Equal(new Size(50, 20), Field<PictureBox>("pbPic").Image.Size);
             Assert.False(Field<ToolStripMenuItem>("tsmiExpImg").Enabled);
+
+            // A picture in between empties the list, so the package is scanned again.
+            Select(root.Nodes[0].Nodes[0]);
+            Select(root.Nodes[1]);
+            Assert.Equal(2, Field<DataGridView>("dgvPngList").RowCount);
         }
 
         [Fact]
@@ -140,9 +148,16 @@ namespace TheSims3FileView.Tests {
         [Fact]
         public void ScanRules() {
             byte[] png = Png(8, 8, Color.Red);
+            string locked = Package("locked.package", png);
+            using (new FileStream(locked, FileMode.Open, FileAccess.Read, FileShare.None))
+                Assert.Null(Scan(locked));
+            Assert.Equal(Properties.Resources.NoImage.Size, Field<PictureBox>("pbPic").Image.Size);
+
             byte[] noTail = new byte[png.Length - 8];
             Array.Copy(png, noTail, noTail.Length);
-            Assert.Equal(1, Scan(Package("a.package", png, noTail)).Rows.Count);
+            DataTable rows = Scan(Package("a.package", png, noTail));
+            Assert.Equal(1, rows.Rows.Count);
+            Assert.Equal(png.Length.ToString(), rows.Rows[0][2]);
             Assert.Equal(0, Scan(Package("b.package", new byte[64])).Rows.Count);
 
             typeof(frmMain).GetField("ImgBackColor", Private).SetValue(form, Color.Red);
