@@ -180,28 +180,28 @@ namespace TheSims3FileView {
                     byte[] big = new byte[fs1.Length];
                     fs1.Read(big, 0, big.Length);
                     msPng.Write(big, 0, big.Length);
-                    // The first eight bytes are the PNG signature. data9 to data16 are the IEND
+                    // head1 to head8 are the PNG signature. tail1 to tail8 are the IEND
                     // chunk type and its CRC, which close every PNG.
-                    byte data1 = 0x89;
-                    byte data2 = 0x50;
-                    byte data3 = 0x4e;
-                    byte data4 = 0x47;
-                    byte data5 = 0x0d;
-                    byte data6 = 0x0a;
-                    byte data7 = 0x1a;
-                    byte data8 = 0x0a;    //PNG头
-                    byte data9 = 0x49;
-                    byte data10 = 0x45;
-                    byte data11 = 0x4e;
-                    byte data12 = 0x44;
-                    byte data13 = 0xae;
-                    byte data14 = 0x42;
-                    byte data15 = 0x60;
-                    byte data16 = 0x82;  //PNG尾
+                    byte head1 = 0x89;
+                    byte head2 = 0x50;
+                    byte head3 = 0x4e;
+                    byte head4 = 0x47;
+                    byte head5 = 0x0d;
+                    byte head6 = 0x0a;
+                    byte head7 = 0x1a;
+                    byte head8 = 0x0a;    //PNG头
+                    byte tail1 = 0x49;
+                    byte tail2 = 0x45;
+                    byte tail3 = 0x4e;
+                    byte tail4 = 0x44;
+                    byte tail5 = 0xae;
+                    byte tail6 = 0x42;
+                    byte tail7 = 0x60;
+                    byte tail8 = 0x82;  //PNG尾
                     int file_Len = (int)fs1.Length;
                     int number = 0;
-                    bool status2 = false;
-                    int startPos = 0;
+                    bool tailFound = false;
+                    int imgLength = 0;
                     DataTable dt = new DataTable("PngList");
                     dt.Columns.Add("ImageName", System.Type.GetType("System.String"));
                     dt.Columns.Add("ImageHead", System.Type.GetType("System.String"));
@@ -210,24 +210,24 @@ namespace TheSims3FileView {
                     // bytes gives no rows. Every header occurrence starts a match, including one
                     // lying inside an earlier image.
                     for (int i = 0; i < file_Len - 7; i++) {
-                        if (data1 == big[i] && data2 == big[i + 1] && data3 == big[i + 2] && data4 == big[i + 3] && data5 == big[i + 4] && data6 == big[i + 5] && data7 == big[i + 6] && data8 == big[i + 7]) {
-                            // Only the first tail at or after this header is recorded. status2
+                        if (head1 == big[i] && head2 == big[i + 1] && head3 == big[i + 2] && head4 == big[i + 3] && head5 == big[i + 4] && head6 == big[i + 5] && head7 == big[i + 6] && head8 == big[i + 7]) {
+                            // Only the first tail at or after this header is recorded. tailFound
                             // then blocks later tails until it is reset for the next header. A
                             // header with no tail after it adds no row.
                             for (int j = i; j < file_Len - 7; j++) {
-                                if (status2 == false) {
-                                    if (data9 == big[j] && data10 == big[j + 1] && data11 == big[j + 2] && data12 == big[j + 3] && data13 == big[j + 4] && data14 == big[j + 5] && data15 == big[j + 6] && data16 == big[j + 7]) {
+                                if (tailFound == false) {
+                                    if (tail1 == big[j] && tail2 == big[j + 1] && tail3 == big[j + 2] && tail4 == big[j + 3] && tail5 == big[j + 4] && tail6 == big[j + 5] && tail7 == big[j + 6] && tail8 == big[j + 7]) {
                                         // The stored length runs from this header through the
                                         // eight tail bytes.
-                                        startPos = j - i + 8;
-                                        status2 = true;
+                                        imgLength = j - i + 8;
+                                        tailFound = true;
                                         try {
                                             DataRow dr = dt.NewRow();
                                             dr[0] = "图片" + Convert.ToString(number + 1);
-                                            // Offsets are stored as strings and read back with
+                                            // Offset and length are stored as strings and read back with
                                             // Convert.ToInt32.
                                             dr[1] = i.ToString();
-                                            dr[2] = startPos.ToString();
+                                            dr[2] = imgLength.ToString();
                                             dt.Rows.Add(dr);
                                             number++;
                                         } catch {
@@ -235,7 +235,7 @@ namespace TheSims3FileView {
                                     }
                                 }
                             }
-                            status2 = false;
+                            tailFound = false;
                         }
                     }
                     ds.Tables.Add(dt);
