@@ -30,18 +30,18 @@ namespace TheSims3FileView {
             DirectoryInfo dir = new DirectoryInfo(filePath);
             try {
                 foreach (DirectoryInfo subdir in dir.GetDirectories()) {
-                    TreeNode subnode = new TreeNode(subdir.Name.ToString());
-                    subnode.Tag = subdir.Name.ToString();
+                    TreeNode subnode = new TreeNode(subdir.Name);
+                    subnode.Tag = subdir.Name;
                     // Subfolders are walked eagerly before the node is attached, so the whole tree
                     // loads up front. An exception such as denied access stops listing that folder
                     // but keeps what was already added.
-                    GetFileInfo(filePath + "\\" + subdir.Name.ToString(), subnode);
+                    GetFileInfo(filePath + "\\" + subdir.Name, subnode);
                     node.Nodes.Add(subnode);
                 }
                 foreach (FileInfo file in dir.GetFiles()) {
-                    // Upper-casing makes the match case-insensitive, and only the file name
-                    // decides the extension. A name with no extension falls to default.
-                    switch (Path.GetExtension(txtPath.Text + "\\" + file.Name.ToUpper())) {
+                    // Upper-casing makes the match case-insensitive. A name with no extension
+                    // falls to default.
+                    switch (Path.GetExtension(file.Name.ToUpper())) {
                         case ".JPG":
                         case ".JPEG":
                         case ".BMP":
@@ -55,8 +55,8 @@ namespace TheSims3FileView {
                         case ".PACKAGE":
                         case ".SIMS3PACK":
                             TreeNode FileNode = new TreeNode();
-                            FileNode.Text = file.Name.ToString();
-                            FileNode.Tag = file.Name.ToString();
+                            FileNode.Text = file.Name;
+                            FileNode.Tag = file.Name;
                             node.Nodes.Add(FileNode);
                             break;
                         default:
@@ -104,7 +104,7 @@ namespace TheSims3FileView {
             try {
                 // FullPath is a real filesystem path because the root's text is the chosen folder
                 // and each child's text is a bare name joined by the tree's path separator.
-                string FilePath = tvFloderPackage.SelectedNode.FullPath.ToString();
+                string FilePath = tvFloderPackage.SelectedNode.FullPath;
                 if (isFile(FilePath) == true && isDir(FilePath) == false) {
                     tsmiOpen.Text = "打开所选文件(&O)";
                 } else {
@@ -117,7 +117,7 @@ namespace TheSims3FileView {
                     tsmiExpImg.Enabled = false;
                     if (File.Exists(FilePath) == true) {
                         FileInfo file = new FileInfo(FilePath);
-                        switch (file.Extension.ToUpper().ToString()) {
+                        switch (file.Extension.ToUpper()) {
                             case ".JPG":
                             case ".JPEG":
                             case ".GIF":
@@ -339,7 +339,7 @@ namespace TheSims3FileView {
             SaveFile1.DefaultExt = "jpg";
             SaveFile1.SupportMultiDottedExtensions = true;
             if (SaveFile1.ShowDialog() == DialogResult.OK) {
-                switch (Path.GetExtension(SaveFile1.FileName).ToLower().ToString()) {
+                switch (Path.GetExtension(SaveFile1.FileName).ToLower()) {
                     case ".jpg":
                         // The saved image is the 24-bit copy shown in pbPic, not the bytes found
                         // in the file.
@@ -399,7 +399,7 @@ namespace TheSims3FileView {
         }
 
         private void tsmiOpen_Click(object sender, EventArgs e) {
-            string FilePath = tvFloderPackage.SelectedNode.FullPath.ToString();
+            string FilePath = tvFloderPackage.SelectedNode.FullPath;
             // Process.Start on a path goes through the shell, so a folder opens in Explorer and a
             // file opens in its associated program.
             Process.Start(FilePath);
@@ -416,7 +416,7 @@ namespace TheSims3FileView {
         }
 
         private void tsmiDelete_Click(object sender, EventArgs e) {
-            string FilePath = tvFloderPackage.SelectedNode.FullPath.ToString();
+            string FilePath = tvFloderPackage.SelectedNode.FullPath;
             // The root node's FullPath equals txtPath.Text, so this blocks deleting the browsed
             // folder itself.
             if (FilePath == txtPath.Text) {
