@@ -32,7 +32,7 @@ namespace TheSims3FileView {
             this.bkwPngList = new System.ComponentModel.BackgroundWorker();
             this.cmsFileMenu = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.tsmiDelete = new System.Windows.Forms.ToolStripMenuItem();
-            this.toolStripMenuItem1 = new System.Windows.Forms.ToolStripSeparator();
+            this.toolStripSeparator2 = new System.Windows.Forms.ToolStripSeparator();
             this.tsmiOpen = new System.Windows.Forms.ToolStripMenuItem();
             this.gbPath.SuspendLayout();
             this.statusStrip1.SuspendLayout();
@@ -236,7 +236,7 @@ namespace TheSims3FileView {
             // 
             this.cmsFileMenu.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.tsmiOpen,
-            this.toolStripMenuItem1,
+            this.toolStripSeparator2,
             this.tsmiDelete});
             this.cmsFileMenu.Name = "cmsFileMenu";
             this.cmsFileMenu.Size = new System.Drawing.Size(163, 54);
@@ -248,10 +248,10 @@ namespace TheSims3FileView {
             this.tsmiDelete.Text = "删除(&D)";
             this.tsmiDelete.Click += new System.EventHandler(this.tsmiDelete_Click);
             // 
-            // toolStripMenuItem1
+            // toolStripSeparator2
             // 
-            this.toolStripMenuItem1.Name = "toolStripMenuItem1";
-            this.toolStripMenuItem1.Size = new System.Drawing.Size(159, 6);
+            this.toolStripSeparator2.Name = "toolStripSeparator2";
+            this.toolStripSeparator2.Size = new System.Drawing.Size(159, 6);
             // 
             // tsmiOpen
             // 
@@ -310,7 +310,7 @@ namespace TheSims3FileView {
         private System.Windows.Forms.ToolStripComboBox tscbImageSize;
         private System.Windows.Forms.ContextMenuStrip cmsFileMenu;
         private System.Windows.Forms.ToolStripMenuItem tsmiDelete;
-        private System.Windows.Forms.ToolStripSeparator toolStripMenuItem1;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparator2;
         private System.Windows.Forms.ToolStripMenuItem tsmiOpen;
     }
 }
